@@ -729,9 +729,8 @@ public class GUIManager : MonoBehaviour {
 			SoundManager.Instance.m1 [1].Play ();
 			SoundManager.Instance.s1 [2].Pause ();
 		Time.timeScale=1f;
-				// After the level at build index 8, the game returns to the menu scene and does
-				// not load index 9.
-				if (Application.loadedLevel == 8) {
+				// After the last level, at build index 11, the game returns to the menu scene.
+				if (Application.loadedLevel == 11) {
 						Application.LoadLevel ("main menui");
 				} else {
 			GameManager.Instance.mainstate = GameManager.MainStates.GAME;

@@ -44,4 +44,16 @@ public class GameTests
 		Assert.True(Gui.pauseObj.activeSelf);
 		Assert.Equal(0, Time.timeScale);
 	}
+
+	[Fact]
+	public void NextMissionOpensTheNextLevelAndAfterTheLastTheMenu()
+	{
+		Program.Open(8);
+		Run("MissionComplete", "NextMission");
+		Assert.Equal(9, Application.loadedLevel);
+		Assert.True(SoundManager.Instance.m1[1].isPlaying);
+		Program.Open(11);
+		Run("MissionComplete", "NextMission");
+		Assert.Equal(1, Application.loadedLevel);
+	}
 }
