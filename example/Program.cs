@@ -24,7 +24,7 @@ public static class Program
 		{
 			if (line.Trim() == "") continue;
 			try { Run(line.Trim()); }
-			catch (FormatException e) { Console.WriteLine("Error: " + e.Message); }
+			catch (Exception e) { Console.WriteLine("Error: " + e.Message); }
 			Console.WriteLine(Status());
 		}
 		PlayerPrefs.Save();
