@@ -82,7 +82,7 @@ public static class Program
 	static object Get(string path)
 	{
 		string[] names = path.Split('.');
-		object value = Engine.objects.SelectMany(o => o.components).First(c => c.GetType().Name == names[0]);
+		object value = Engine.Components().First(c => c.GetType().Name == names[0]);
 		foreach (string name in names.Skip(1))
 		{
 			MemberInfo member = value.GetType().GetMember(name)[0];
@@ -97,7 +97,7 @@ public static class Program
 		return FormattableString.Invariant($"[{Engine.index} {BuildList[Engine.index]}] {GameManager.Instance.mainstate} timeScale={Time.timeScale} pause={AudioListener.pause}")
 			+ " | shown: " + string.Join(" ", guiFields.Where(f => f.GetValue(gui) is GameObject o && o.activeSelf).Select(f => f.Name))
 			+ " | texts: " + string.Join(" ", guiFields.Select(f => f.GetValue(gui)).OfType<Text>().Where(t => t.text != "").Select(t => t.gameObject.name + "=" + t.text))
-			+ " | playing: " + string.Join(" ", Engine.objects.SelectMany(o => o.components).OfType<AudioSource>().Where(a => a.isPlaying).Select(a => a.gameObject.name));
+			+ " | playing: " + string.Join(" ", Engine.Components().OfType<AudioSource>().Where(a => a.isPlaying).Select(a => a.gameObject.name));
 	}
 
 	// Builds a scene as its scene file would: menu scenes show the main menu and play m1[0], level

@@ -14,7 +14,7 @@ namespace UnityEngine
 
 		public static T FindObjectOfType<T>() where T : Object
 		{
-			return Engine.objects.SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+			return Engine.Components().OfType<T>().FirstOrDefault();
 		}
 	}
 
@@ -187,6 +187,8 @@ namespace UnityEngine
 			foreach (GameObject o in objects.ToArray()) if (o.activeSelf) Wake(o);
 		}
 
+		internal static IEnumerable<Component> Components() { return objects.SelectMany(o => o.components); }
+
 		internal static void Wake(GameObject o)
 		{
 			foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour>().Where(b => !b.awoken).ToArray())
@@ -200,7 +202,7 @@ namespace UnityEngine
 		// objects, the Invokes due in scaled time, and at the end a scene load that was asked for.
 		public static void Frame(Action input)
 		{
-			MonoBehaviour[] behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().Where(b => b.awoken).ToArray();
+			MonoBehaviour[] behaviours = Components().OfType<MonoBehaviour>().Where(b => b.awoken).ToArray();
 			foreach (MonoBehaviour b in behaviours.Where(b => b.gameObject.activeSelf && !b.started))
 			{
 				b.started = true;
