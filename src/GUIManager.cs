@@ -86,9 +86,12 @@ public class GUIManager : MonoBehaviour {
 		instance = this;
 		Time.timeScale=1f;
 		Screen.sleepTimeout = -1;
-		// Every scene load writes Controls = 1 and shows the touch buttons. Because of that,
-		// OnOptions almost always takes its touch branch.
-		OnTOuch ();
+		// Every scene load shows the buttons of the stored Controls choice, touch when none is stored.
+		if (PlayerPrefs.GetInt ("Controls", 1) == 0) {
+			OnTilt ();
+		} else {
+			OnTOuch ();
+		}
 	}
 	// Use this for initialization
 	void Start () {
@@ -652,47 +655,46 @@ public class GUIManager : MonoBehaviour {
 		GameObject Handfs = FindObjectOfType<SimpleJoystick> ().gameObject;
 		Handfs.GetComponent<SimpleJoystick>().ResetVal();
 		AudioListener.pause=true;
-		// Completing the level at build index n writes LockLevel n-1. Index 3 unlocks 2 and index
-		// 10 unlocks 9. These are plain writes, not maximums, so replaying an earlier level lowers
-		// LockLevel.
+		// Completing the level at build index n raises LockLevel to n-1. Index 3 unlocks 2 and index
+		// 10 unlocks 9. Replaying an earlier level keeps the higher LockLevel.
 		if (Application.loadedLevel==3) 
 		{
-			PlayerPrefs.SetInt ("LockLevel", 2);
+			PlayerPrefs.SetInt ("LockLevel", Mathf.Max (PlayerPrefs.GetInt ("LockLevel", 1), 2));
 			unLock2.SetActive(false);
 		}
 		if (Application.loadedLevel == 4) 
 		{
-			PlayerPrefs.SetInt ("LockLevel", 3);
+			PlayerPrefs.SetInt ("LockLevel", Mathf.Max (PlayerPrefs.GetInt ("LockLevel", 1), 3));
 			unLock3.SetActive(false);
 		}
 		if (Application.loadedLevel == 5) 
 		{
-			PlayerPrefs.SetInt ("LockLevel", 4);
+			PlayerPrefs.SetInt ("LockLevel", Mathf.Max (PlayerPrefs.GetInt ("LockLevel", 1), 4));
 			unLock4.SetActive(false);
 		}
 		if (Application.loadedLevel == 6) 
 		{
-			PlayerPrefs.SetInt ("LockLevel", 5);
+			PlayerPrefs.SetInt ("LockLevel", Mathf.Max (PlayerPrefs.GetInt ("LockLevel", 1), 5));
 			unLock5.SetActive(false);
 		}
 		if (Application.loadedLevel == 7) 
 		{
-			PlayerPrefs.SetInt ("LockLevel", 6);
+			PlayerPrefs.SetInt ("LockLevel", Mathf.Max (PlayerPrefs.GetInt ("LockLevel", 1), 6));
 			unLock6.SetActive(false);
 		}
 		if (Application.loadedLevel == 8) 
 		{
-			PlayerPrefs.SetInt ("LockLevel", 7);
+			PlayerPrefs.SetInt ("LockLevel", Mathf.Max (PlayerPrefs.GetInt ("LockLevel", 1), 7));
 			unLock7.SetActive(false);
 		}
 		if (Application.loadedLevel == 9) 
 		{
-			PlayerPrefs.SetInt ("LockLevel", 8);
+			PlayerPrefs.SetInt ("LockLevel", Mathf.Max (PlayerPrefs.GetInt ("LockLevel", 1), 8));
 			unLock8.SetActive(false);
 		}
 		if (Application.loadedLevel == 10) 
 		{
-			PlayerPrefs.SetInt ("LockLevel", 9);
+			PlayerPrefs.SetInt ("LockLevel", Mathf.Max (PlayerPrefs.GetInt ("LockLevel", 1), 9));
 			unLock9.SetActive(false);
 		}
 		SoundManager.Instance.m1 [1].Pause ();
@@ -820,8 +822,9 @@ public class GUIManager : MonoBehaviour {
 	void Update () {
 
 
-		// Escape cycles MENU to QUIT and QUIT back to MENU. In GAME it pauses. In OPTIONS and LOAD
-		// it returns to MENU. Only one branch runs per frame.
+		// Escape cycles MENU to QUIT and QUIT back to MENU. In GAME it pauses. In OPTIONS it goes
+		// back as BackTOMenu does, to PAUSE outside the menu scenes. In LOAD it returns to MENU.
+		// Only one branch runs per frame.
 		if (Input.GetKeyDown (KeyCode.Escape) && GameManager.Instance.mainstate == GameManager.MainStates.MENU) {
 						GameManager.Instance.mainstate = GameManager.MainStates.QUIT;
 			Debug.Log("Quit");
@@ -832,7 +835,7 @@ public class GUIManager : MonoBehaviour {
 						GameManager.Instance.mainstate = GameManager.MainStates.PAUSE;
 						OnPause ();
 				} else if (Input.GetKeyDown (KeyCode.Escape) && GameManager.Instance.mainstate == GameManager.MainStates.OPTIONS) {
-						GameManager.Instance.mainstate = GameManager.MainStates.MENU;
+						GameManager.Instance.mainstate = (Application.loadedLevel != 1 && Application.loadedLevel != 2) ? GameManager.MainStates.PAUSE : GameManager.MainStates.MENU;
 				} else if (Input.GetKeyDown (KeyCode.Escape) && GameManager.Instance.mainstate == GameManager.MainStates.LOAD) {
 						GameManager.Instance.mainstate = GameManager.MainStates.MENU;
 				}

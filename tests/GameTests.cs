@@ -52,7 +52,8 @@ public class GameTests
 		Program.Open(3);
 		Run("BackTOMenu");
 		Assert.Equal(PAUSE, State);
-		Run("StartLevel", "escape");
+		Run("StartLevel", "escape", "OnOptions", "escape");
+		Assert.Equal(PAUSE, State);
 		Assert.True(Gui.pauseObj.activeSelf);
 		Assert.Equal(0, Time.timeScale);
 	}
@@ -81,6 +82,9 @@ public class GameTests
 		Run("OnTilt");
 		Assert.Contains("Controls=0", File.ReadAllText("PlayerPrefs.txt"));
 		Assert.True(Gui.TiltButton.activeSelf && Gui.TouchButtonOFF.activeSelf);
+		Program.Open(3);
+		Assert.Equal(0, PlayerPrefs.GetInt("Controls"));
+		Assert.True(Gui.TiltButton.activeSelf && !Gui.TouchButton.activeSelf);
 	}
 
 	[Fact]
@@ -256,6 +260,9 @@ public class GameTests
 		Assert.Equal(0, Gui.joystick.GetComponent<CnControls.SimpleJoystick>().HorizontalAxis);
 		Assert.True(Gui.MissioncompleteObj.activeSelf);
 		Assert.Equal(0, Time.timeScale);
+		Program.Open(3);
+		Run("MissionComplete");
+		Assert.Equal(4, PlayerPrefs.GetInt("LockLevel"));
 	}
 
 	[Fact]
