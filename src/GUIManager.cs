@@ -80,12 +80,12 @@ public class GUIManager : MonoBehaviour {
 	public GameObject right;
 	/// <summary>
 	/// Awake resets the time scale because OnPause, GameOver and MissionComplete leave it at 0 when
-	/// a level is loaded. A sleep timeout of -1 keeps the screen on.
+	/// a level is loaded. SleepTimeout.NeverSleep keeps the screen on.
 	/// </summary>
 	private void Awake(){
 		instance = this;
 		Time.timeScale=1f;
-		Screen.sleepTimeout = -1;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		// Every scene load shows the buttons of the stored Controls choice, touch when none is stored.
 		if (PlayerPrefs.GetInt ("Controls", 1) == 0) {
 			OnTilt ();

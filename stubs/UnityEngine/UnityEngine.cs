@@ -108,6 +108,7 @@ namespace UnityEngine
 
 	public static class Time { public static float timeScale = 1f; }
 	public static class Screen { public static int sleepTimeout; }
+	public static class SleepTimeout { public const int NeverSleep = -1; }
 	public static class Mathf { public static int Max(int a, int b) { return Math.Max(a, b); } }
 	public static class AudioListener { public static bool pause; }
 	public static class Debug { public static void Log(object message) { Console.WriteLine(message); } }
