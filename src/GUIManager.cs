@@ -652,8 +652,7 @@ public class GUIManager : MonoBehaviour {
 	/// Resetting the joystick stops any held input from carrying into the next scene.
 	/// </summary>
 	public void MissionComplete() {
-		GameObject Handfs = FindObjectOfType<SimpleJoystick> ().gameObject;
-		Handfs.GetComponent<SimpleJoystick>().ResetVal();
+		FindObjectOfType<SimpleJoystick> ().ResetVal();
 		AudioListener.pause=true;
 		// Completing the level at build index n raises LockLevel to n-1. Index 3 unlocks 2 and index
 		// 10 unlocks 9. Replaying an earlier level keeps the higher LockLevel.
