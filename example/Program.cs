@@ -73,7 +73,7 @@ public static class Program
 			default:
 				MethodInfo button = typeof(GUIManager).GetMethod(words[0], BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
 				if (button == null) throw new ArgumentException("no button calls " + words[0]);
-				Engine.Call(GUIManager.Instance, button, button.GetParameters().Select(p => (object)words.ElementAtOrDefault(1)).ToArray());
+				Engine.Call(GUIManager.Instance, button, button.GetParameters().Select(p => words.ElementAtOrDefault(1)).ToArray());
 				break;
 		}
 	}
