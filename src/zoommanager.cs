@@ -19,7 +19,7 @@ public class zoommanager : MonoBehaviour {
 
 	public GameObject Slider;
 	public float narrowest = 15f;
-	private Camera player;
+	private Camera playerCamera;
 	private float unzoomed;
 
 	private void Awake()
@@ -29,14 +29,14 @@ public class zoommanager : MonoBehaviour {
 
 	public void GetPlayer()
 	{
-		player = FindObjectOfType<Camera> ();
-		unzoomed = player.fieldOfView;
+		playerCamera = FindObjectOfType<Camera> ();
+		unzoomed = playerCamera.fieldOfView;
 	}
 
 	// Update is called once per frame
 	void Update () {
-		if (player != null) {
-			player.fieldOfView = unzoomed - (unzoomed - narrowest) * Slider.GetComponent<Scrollbar> ().value;
+		if (playerCamera != null) {
+			playerCamera.fieldOfView = unzoomed - (unzoomed - narrowest) * Slider.GetComponent<Scrollbar> ().value;
 		}
 	}
 }
